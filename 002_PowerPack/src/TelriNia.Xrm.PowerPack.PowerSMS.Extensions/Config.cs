@@ -12,6 +12,7 @@ using Microsoft.Xrm.Sdk.Metadata;
 using System.Text;
 using System.Runtime.Serialization.Json;
 using System.IO;
+using AttributeMetadata = ReceivedSMSRegarding.AttributeMetadata;
 
 namespace TelriNia.Xrm.PowerPack.PowerSMS.Extensions.Config
 {

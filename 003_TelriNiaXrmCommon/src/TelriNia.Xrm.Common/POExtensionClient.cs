@@ -277,7 +277,6 @@ namespace TelriNia.Xrm.Common
                     err = string.Format("Message: {0}\r\nInnerException: {1}\r\nStackTrace: {2}", tE.Message, tE.InnerException == null ? "" : tE.InnerException.Message, tE.StackTrace);
                 }
                 else if ((ex is System.IdentityModel.Tokens.SecurityTokenValidationException)
-                         || (ex is ExpiredSecurityTokenException)
                          || (ex is System.ServiceModel.Security.SecurityAccessDeniedException)
                          || (ex is MessageSecurityException)
                     || (ex is SecurityNegotiationException))

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using ReceivedSMSRegarding;
 
 namespace TelriNia.Xrm.PowerPack.PowerSMS.Extensions.Config
 {
