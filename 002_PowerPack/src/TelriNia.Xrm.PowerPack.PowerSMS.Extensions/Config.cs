@@ -84,7 +84,7 @@ namespace TelriNia.Xrm.PowerPack.PowerSMS.Extensions.Config
                     RetreiveEntities(pvdr);
                     RetreiveConfiguration(pvdr);
                 }
-                else if (strParams.StartsWith("RetrieveAttributes:"))
+                else if (strParams.StartsWith("RetrieveConfiguration:"))
                 {
                     _Settings = new Settings();
                     _Setup = new List<ConfigEntity>();
@@ -96,7 +96,7 @@ namespace TelriNia.Xrm.PowerPack.PowerSMS.Extensions.Config
                 }
                 else if (strParams.StartsWith("RetrieveAttributes:"))
                 {
-                    string entity = strParams.Substring(11);
+                    string entity = strParams.Substring(19);
                     if (entity != "")
                     {
                         RetreiveAttributes(pvdr, entity);

@@ -22,7 +22,7 @@ namespace TelriNia.Xrm.PowerPack.Registration
 
 		private static readonly RsaKeyParameters s_rsaKey = new RsaKeyParameters(
 					false,
-					new BigInteger(1, Convert.FromBase64String("qpJvxReCoHq2AbJYWQ9F1MHt+HDPVH/Zh69HOpa8kCIYtx6AytsP7K8e8Lxmsz0MJwsj4LV6L4ozIEdiYQSKFUCnzWoDBqHkWuuu1e3Rm7xb3Dox2ohuONeSmfexdXw21xqKfX0op9eXjknCh9RvKXgmPEBuigQF474dyv2Fe8k=")),
+					new BigInteger(1, Convert.FromBase64String("x5cM7tzDsHVEkCAaeqYTzXOREIHHkPXxqHJvRjVQu1t/8NuOHqEYnscvk9FlABG9chrurMKs3jKgQQfwZIwoE6MfWwt3Zf+LRLS2/8kzhLZG6wnHz16FktQOozyAA581tPFKBLUfe/14G+TRZzFkuo65kcLE1zC7vjX1kr3vUkr36Nrv0mxm/ALEea+J1k03P0QnCUOd5mzrlV8+o31RWfYTWAn4UzS1yxgTrdyAzQVgnxCsapWtZYcskJUlva0yvHKVkmQpIPJMYdxbPDt5I+VrFqTZ03PYch8ko/wPGzEx9VYVFyhmvMww+VBUyCTnM6XraBf3vBY5nUjGNhzH5Q==")),
 					new BigInteger(1, Convert.FromBase64String("AQAB")));
 
 		public static String GetEncryptedCount(OrgFeatureInfo ofinfo, IOrganizationService svcAdmin)

@@ -24,7 +24,7 @@ namespace TelriNia.Xrm.Common
 		{
 			strMessage = strMessage.Replace(@"\", @"\\").Replace("\r", @"\r").Replace("\n", @"\n").Replace("\"", "\\\"");
 
-			return "{\"success\":false,\"status\":\"" + strMessage + "\"}";
+			return "{\"Success\":false,\"ErrorMessage\":\"" + strMessage + "\"}";
 		}
 
 		protected string ToJSONString()
