@@ -1,0 +1,71 @@
+using System;
+using Microsoft.Xrm.Sdk;
+using Microsoft.Xrm.Sdk.Query;
+using PowerPack.Example;
+using SendSettingsToWebService;
+using TelriNia.Xrm.Common;
+using Xunit;
+
+namespace PowerPack.Tests
+{
+    public class CommonTests
+    {
+        private readonly Host host = new Host();
+
+        // The logger configuration of the SMS plug-in
+        private PluginLogger CreateLogger()
+        {
+            return PluginLogger.CreateInstance(new PluginLoggerConfig()
+            {
+                ConfigEntityName = "po_crmsettings",
+                ConfigPrimaryAttributeName = "po_name",
+                ConfigValueAttributeName = "po_value",
+                LogEntityName = "po_plugintracelog",
+                LogPrimaryAttributeName = "po_name",
+                LogLevelAttributeName = "po_level",
+                LogMessageAttributeName = "po_message"
+            }, host.Service, host.Context.GetTracingService());
+        }
+
+        [Fact]
+        public void PluginLoggerWritesALogRecordAtItsLevel()
+        {
+            host.Setting("LogLevel", "warn");
+            PluginLogger logger = CreateLogger();
+
+            logger.Warn("low credit");
+            logger.Info("not at this level");
+
+            Entity log = Assert.Single(host.Service.RetrieveMultiple(new QueryExpression("po_plugintracelog") { ColumnSet = new ColumnSet(true) }).Entities);
+            Assert.Equal("WARN", log["po_level"]);
+            Assert.Equal("low credit", log["po_message"]);
+        }
+
+        [Theory]
+        [InlineData("Debug", true, true, true)]
+        [InlineData("info", true, true, true)]
+        [InlineData("warn", false, true, true)]
+        [InlineData("error", false, false, true)]
+        [InlineData(null, false, false, false)]
+        public void PluginLoggerLevels(string level, bool info, bool warn, bool error)
+        {
+            if (level != null)
+                host.Setting("LogLevel", level);
+
+            PluginLogger logger = CreateLogger();
+
+            Assert.Equal(new[] { info, warn, error }, new[] { logger.IsInfoEnabled, logger.IsWarnEnabled, logger.IsErrorEnabled });
+        }
+
+        [Fact]
+        public void OrgInfoValidatesAndSerializes()
+        {
+            OrgInfo info = new OrgInfo { AccountSID = "AC123", OrgName = Host.OrganizationName, OrgId = Host.OrganizationId };
+
+            Assert.True(info.ValidateInput());
+            Assert.Equal("{\"AccountSID\":\"AC123\",\"OrgId\":\"" + Host.OrganizationId + "\",\"OrgName\":\"powersms\"}", info.ToJSONString());
+            info.AccountSID = "";
+            Assert.False(info.ValidateInput());
+        }
+    }
+}
