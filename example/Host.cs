@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using FakeXrmEasy.Abstractions;
 using FakeXrmEasy.Abstractions.Enums;
-using FakeXrmEasy.Abstractions.Middleware;
 using FakeXrmEasy.Extensions;
 using FakeXrmEasy.FakeMessageExecutors;
 using FakeXrmEasy.Middleware;
