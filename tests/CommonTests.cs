@@ -12,8 +12,8 @@ namespace PowerPack.Tests
     {
         private readonly Host host = new Host();
 
-        // The logger configuration of the SMS plug-in
-        private PluginLogger CreateLogger()
+        // The logger configuration of the SMS plug-in, on a host's organization
+        private PluginLogger CreateLogger(Host on)
         {
             return PluginLogger.CreateInstance(new PluginLoggerConfig()
             {
@@ -24,14 +24,14 @@ namespace PowerPack.Tests
                 LogPrimaryAttributeName = "po_name",
                 LogLevelAttributeName = "po_level",
                 LogMessageAttributeName = "po_message"
-            }, host.Service, host.Context.GetTracingService());
+            }, on.Service, on.Context.GetTracingService());
         }
 
         [Fact]
         public void PluginLoggerWritesALogRecordAtItsLevel()
         {
             host.Setting("LogLevel", "warn");
-            PluginLogger logger = CreateLogger();
+            PluginLogger logger = CreateLogger(host);
 
             logger.Warn("low credit");
             logger.Info("not at this level");
@@ -39,6 +39,24 @@ namespace PowerPack.Tests
             Entity log = Assert.Single(host.Service.RetrieveMultiple(new QueryExpression("po_plugintracelog") { ColumnSet = new ColumnSet(true) }).Entities);
             Assert.Equal("WARN", log["po_level"]);
             Assert.Equal("low credit", log["po_message"]);
+        }
+
+        [Fact]
+        public void PluginLoggerKeepsEachExecutionsContext()
+        {
+            host.Setting("LogLevel", "warn");
+            Host other = new Host();
+            PluginLogger logger = null;
+            System.Threading.Thread first = new System.Threading.Thread(() => logger = CreateLogger(host));
+            first.Start();
+            first.Join();
+            System.Threading.Thread second = new System.Threading.Thread(() => CreateLogger(other));
+            second.Start();
+            second.Join();
+
+            logger.Warn("low credit");
+
+            Assert.Single(host.Service.RetrieveMultiple(new QueryExpression("po_plugintracelog")).Entities);
         }
 
         [Theory]
@@ -52,7 +70,7 @@ namespace PowerPack.Tests
             if (level != null)
                 host.Setting("LogLevel", level);
 
-            PluginLogger logger = CreateLogger();
+            PluginLogger logger = CreateLogger(host);
 
             Assert.Equal(new[] { info, warn, error }, new[] { logger.IsInfoEnabled, logger.IsWarnEnabled, logger.IsErrorEnabled });
         }

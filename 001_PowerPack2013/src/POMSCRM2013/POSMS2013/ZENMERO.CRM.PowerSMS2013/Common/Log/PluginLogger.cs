@@ -7,6 +7,7 @@ namespace TelriNia.Xrm.Common
 {
     public class PluginLogger
     {
+        [ThreadStatic]
         private static volatile PluginLogger _instance;
         private IOrganizationService _service = null;
         private ITracingService _tracingService = null;
