@@ -227,7 +227,7 @@ namespace TelriNia.Xrm.PowerPack.PowerSMS.Extensions.Config
                     newSetting["po_name"] = "Settings";
                     newSetting["po_value"] = ConfigDefaultSetup();
                     _Setup = ConfigJSONSetup(ConfigDefaultSetup());
-                    Guid settingGuid = svc.Create(newSetting);
+                    svc.Create(newSetting);
                 }
             }
             else
@@ -319,7 +319,7 @@ namespace TelriNia.Xrm.PowerPack.PowerSMS.Extensions.Config
                 Entity newSetting = new Entity("po_powersmssetting");
                 newSetting["po_name"] = "Settings";
                 newSetting["po_value"] = settings;
-                Guid settingGuid = svc.Create(newSetting);
+                svc.Create(newSetting);
             }
             else
             {

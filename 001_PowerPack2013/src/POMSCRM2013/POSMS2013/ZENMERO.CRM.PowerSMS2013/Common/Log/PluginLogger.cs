@@ -149,7 +149,7 @@ namespace TelriNia.Xrm.Common
                 logEntity[_config.LogPrimaryAttributeName] = _config.LogPluginName + DateTime.Now.ToString("G");
                 logEntity[_config.LogLevelAttributeName] = logLevel;
                 logEntity[_config.LogMessageAttributeName] = string.Format(logMessageFormat, logMessageParams);
-                Guid logId = _service.Create(logEntity);
+                _service.Create(logEntity);
 
                 //trace message so it is included in execution context so admin can see as well
                 _tracingService.Trace("Log {0}: {1}", logLevel, logEntity[_config.LogMessageAttributeName].ToString());
@@ -166,7 +166,6 @@ namespace TelriNia.Xrm.Common
             if (ex.GetType().Equals(typeof(System.ServiceModel.FaultException<Microsoft.Xrm.Sdk.OrganizationServiceFault>)))
             {
                 System.ServiceModel.FaultException<Microsoft.Xrm.Sdk.OrganizationServiceFault> orgException = (System.ServiceModel.FaultException<Microsoft.Xrm.Sdk.OrganizationServiceFault>)ex;
-                message = message + "";
                 message = message + "Timestamp: " + orgException.Detail.Timestamp;
                 message = message + " Code: " + orgException.Detail.ErrorCode;
                 message = message + "~. Message: " + orgException.Detail.Message;
@@ -177,23 +176,19 @@ namespace TelriNia.Xrm.Common
             }
             else if (ex.GetType().Equals(typeof(System.TimeoutException)))
             {
-                System.TimeoutException tce = (System.TimeoutException)ex;
-                message = message + "";
-                message = message + "~. Message: " + tce.Message;
-                message = message + "~. StackTrace: " + tce.StackTrace;
+                message = message + "~. Message: " + ex.Message;
+                message = message + "~. StackTrace: " + ex.StackTrace;
                 message = message
                     + "~. InnerFault: "
-                    + ((tce.InnerException == null) ? "" : ParseToString(tce.InnerException));
+                    + ((ex.InnerException == null) ? "" : ParseToString(ex.InnerException));
             }
             else
             {
-                Exception e = ex;
-                message = message + "";
-                message = message + "~. Message: " + e.Message;
-                message = message + "~. StackTrace: " + e.StackTrace;
-                if (e.InnerException != null)
+                message = message + "~. Message: " + ex.Message;
+                message = message + "~. StackTrace: " + ex.StackTrace;
+                if (ex.InnerException != null)
                 {
-                    message = message + "~. Inner Fault:" + ParseToString(e.InnerException);
+                    message = message + "~. Inner Fault:" + ParseToString(ex.InnerException);
                 }
             }
             return message;

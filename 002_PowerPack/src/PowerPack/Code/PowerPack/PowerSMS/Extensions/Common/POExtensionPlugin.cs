@@ -159,7 +159,7 @@ namespace TelriNia.Xrm.Common
 
 				if (dcCondition == null) return;
 
-				POExtension message = null;
+				POExtension extension = null;
 				string strParams = null;
 
 				foreach (ConditionExpression condition in dcCondition)
@@ -170,7 +170,7 @@ namespace TelriNia.Xrm.Common
 								if (condition.Values[0] is string)
 								{
 									strExtensionName = condition.Values[0] as string;
-									message = GetExtension(strExtensionName);
+									extension = GetExtension(strExtensionName);
 									continue;
 								}
 
@@ -180,13 +180,13 @@ namespace TelriNia.Xrm.Common
 								strParams = condition.Values[0] as string;
 				}
 
-				if (message == null) return;
+				if (extension == null) return;
 
 				if (query.ColumnSet == null || query.ColumnSet.Columns == null || !query.ColumnSet.Columns.Contains(m_strValueFieldName)) return;
 
-				string sendResult = message.Execute(strParams, pvdr, svcAsUser);
+				string strResult = extension.Execute(strParams, pvdr, svcAsUser);
 
-				Populate(context, strExtensionName, sendResult);
+				Populate(context, strExtensionName, strResult);
 			}
 			catch (FaultException<OrganizationServiceFault> ofe)
 			{
@@ -219,12 +219,12 @@ namespace TelriNia.Xrm.Common
 				return;
 			}
 
-			Entity sendSMSResponse = new Entity(m_strEntityName);
-			sendSMSResponse.Id = Guid.Empty;
-			sendSMSResponse[m_strEntityIdFieldName] = sendSMSResponse.Id;
-			sendSMSResponse[m_strNameFieldName] = strExtensionName;
-			sendSMSResponse[m_strValueFieldName] = strResult;
-			ec.Entities.Add(sendSMSResponse);
+			Entity entResult = new Entity(m_strEntityName);
+			entResult.Id = Guid.Empty;
+			entResult[m_strEntityIdFieldName] = entResult.Id;
+			entResult[m_strNameFieldName] = strExtensionName;
+			entResult[m_strValueFieldName] = strResult;
+			ec.Entities.Add(entResult);
 		}
 	}
 }
