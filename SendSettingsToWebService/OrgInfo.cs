@@ -14,7 +14,7 @@ namespace SendSettingsToWebService
         {
             bool isValid = true;
             if ((string.IsNullOrEmpty(AccountSID)) || (string.IsNullOrEmpty(OrgName)) ||
-                (string.IsNullOrEmpty(OrgId.ToString()))) { isValid = false; }
+                (OrgId == Guid.Empty)) { isValid = false; }
             return isValid;
         }
 

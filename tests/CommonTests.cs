@@ -84,6 +84,9 @@ namespace PowerPack.Tests
             Assert.Equal("{\"AccountSID\":\"AC123\",\"OrgId\":\"" + Host.OrganizationId + "\",\"OrgName\":\"powersms\"}", info.ToJSONString());
             info.AccountSID = "";
             Assert.False(info.ValidateInput());
+            info.AccountSID = "AC123";
+            info.OrgId = Guid.Empty;
+            Assert.False(info.ValidateInput());
         }
     }
 }
