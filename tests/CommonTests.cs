@@ -59,6 +59,18 @@ namespace PowerPack.Tests
             Assert.Single(host.Service.RetrieveMultiple(new QueryExpression("po_plugintracelog")).Entities);
         }
 
+        [Fact]
+        public void PluginLoggerWritesTheInnerFaultsTraceText()
+        {
+            host.Setting("LogLevel", "error");
+            OrganizationServiceFault inner = new OrganizationServiceFault { Message = "inner", TraceText = "inner trace" };
+
+            CreateLogger(host).Error("failed", new System.ServiceModel.FaultException<OrganizationServiceFault>(new OrganizationServiceFault { Message = "outer", TraceText = "outer trace", InnerFault = inner }));
+
+            Entity log = Assert.Single(host.Service.RetrieveMultiple(new QueryExpression("po_plugintracelog") { ColumnSet = new ColumnSet(true) }).Entities);
+            Assert.EndsWith("~. InnerFault: inner~. TraceText: inner trace", (string)log["po_message"]);
+        }
+
         [Theory]
         [InlineData("Debug", true, true, true)]
         [InlineData("info", true, true, true)]

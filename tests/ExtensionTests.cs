@@ -56,7 +56,7 @@ namespace PowerPack.Tests
         [Fact]
         public void RegistrationCmdsAreRefusedByTheUnreachableLicenseServer()
         {
-            foreach (string cmd in new[] { "cmd=Retrieve", "cmd=Submit&formValues={}&subInputType=x", "cmd=Unsubscribe", "cmd=GetLicenseKeyCloud" })
+            foreach (string cmd in new[] { "cmd=Retrieve", "cmd=Submit&formValues={}&subInputType=x", "cmd=Submit&formValues={\"Name\":\"a=b\"}&subInputType=x", "cmd=Unsubscribe", "cmd=GetLicenseKeyCloud" })
                 Assert.StartsWith("{\"Success\":false,\"ErrorMessage\":\"There was no endpoint listening at https://register.example", host.Ext("PowerSMSRegistration", cmd));
         }
 
@@ -74,6 +74,7 @@ namespace PowerPack.Tests
         [InlineData("VersionEntityId", "cmd=Unsubscribe", "No VersionEntityId entry in configuration")]
         [InlineData("NameFieldValue", "cmd=GetLicenseStatus", "Not enough parameters passed in to Registration")]
         [InlineData(null, "cmd=Nope", "Unsupported cmd entry in input string")]
+        [InlineData(null, "cmd", "Unsupported cmd entry in input string")]
         public void RegistrationNeedsItsParams(string missingParam, string cmd, string error)
         {
             host.ExtensionConfig = Regex.Replace(host.ExtensionConfig, "<Param Name=\"" + missingParam + "\">[^<]*</Param>", "");
@@ -122,19 +123,21 @@ namespace PowerPack.Tests
         [Fact]
         public void ClientEscapesJsonStrings()
         {
-            Assert.Equal("a\\\"b\\\\c\\/d\\n\\r\\t\\b\\f\\u2028e", POExtensionClient.ToJSONEscapedString("a\"b\\c/d\n\r\t\b\f\u2028e"));
+            Assert.Equal("a\\\"b\\\\c\\/d\\n\\r\\t\\b\\f\\u2028\\u000be", POExtensionClient.ToJSONEscapedString("a\"b\\c/d\n\r\t\b\f\u2028\ve"));
             Assert.Null(POExtensionClient.ToJSONEscapedString(null));
         }
 
-        [Fact]
-        public void PluginReportsAnIncompleteConfiguration()
+        [Theory]
+        [InlineData("<EntityName>po_crmsettings</EntityName>", "", "Your configuration is not valid.")]
+        [InlineData("<Name>PowerSMSRegistration</Name>", "<Name>PowerSMSConfig</Name>", "Your configuration is not valid. An item with the same key has already been added. Key: PowerSMSConfig")]
+        public void PluginReportsAnIncompleteConfiguration(string part, string replacement, string error)
         {
-            host.ExtensionConfig = host.ExtensionConfig.Replace("<EntityName>po_crmsettings</EntityName>", "");
+            host.ExtensionConfig = host.ExtensionConfig.Replace(part, replacement);
 
             Result<string> result = POExtensionClient.CallPOExtension(host.Service, Host.ConfigEntity, "PowerSMSConfig", "RetrieveAll:");
 
             Assert.False(result.Success);
-            Assert.Equal("Your configuration is not valid.", result.ErrorMessage);
+            Assert.Equal(error, result.ErrorMessage);
         }
 
         [Fact]

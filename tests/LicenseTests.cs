@@ -68,12 +68,12 @@ namespace PowerPack.Tests
         public void UpdateKeyResponseReadsAKeyAndAnExtensionsError()
         {
             UpdateKeyResponse key = UpdateKeyResponse.DeserializeJSON("{\"LicenseKey\":\"abc\",\"Success\":true}");
-            UpdateKeyResponse error = UpdateKeyResponse.DeserializeJSON(POExtension.ReportError("no \"key\"\r\n\\"));
+            UpdateKeyResponse error = UpdateKeyResponse.DeserializeJSON(POExtension.ReportError("no \"key\"\t\r\n\\"));
 
             Assert.True(key.Success);
             Assert.Equal("abc", key.LicenseKey);
             Assert.False(error.Success);
-            Assert.Equal("no \"key\"\r\n\\", error.ErrorMessage);
+            Assert.Equal("no \"key\"\t\r\n\\", error.ErrorMessage);
         }
     }
 }

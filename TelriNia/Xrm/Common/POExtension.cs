@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace TelriNia.Xrm.Common
 {
@@ -16,13 +17,14 @@ namespace TelriNia.Xrm.Common
 		protected static Dictionary<string, string> ParseInput(string strParams)
 		{
 			return (from param in strParams.Split(new char[] { '&' })
-					let strSplit = param.Split(new char[] { '=' })
-					select strSplit).ToDictionary(strSplit => strSplit[0], strSplit => strSplit[1]);
+					let strSplit = param.Split(new char[] { '=' }, 2)
+					select strSplit).ToDictionary(strSplit => strSplit[0], strSplit => strSplit.Length > 1 ? strSplit[1] : null);
 		}
 
 		public static string ReportError(string strMessage)
 		{
 			strMessage = strMessage.Replace(@"\", @"\\").Replace("\r", @"\r").Replace("\n", @"\n").Replace("\"", "\\\"");
+			strMessage = Regex.Replace(strMessage, @"[\x00-\x1F]", match => "\\u" + ((int)match.Value[0]).ToString("x4"));
 
 			return "{\"Success\":false,\"ErrorMessage\":\"" + strMessage + "\"}";
 		}

@@ -252,7 +252,7 @@ namespace TelriNia.Xrm.Common
                         break;
 
                     default:
-                        stringBuilder.Append(stringToEscape[i]);
+                        stringBuilder.Append(stringToEscape[i] < ' ' ? "\\u" + ((int)stringToEscape[i]).ToString("x4") : stringToEscape[i].ToString());
                         break;
                 }
             }

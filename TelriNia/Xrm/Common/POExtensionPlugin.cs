@@ -14,6 +14,7 @@ namespace TelriNia.Xrm.Common
 		protected string m_strEntityIdFieldName;
 		protected string m_strNameFieldName;
 		protected string m_strValueFieldName;
+		protected string m_strConfigError;
 
 		protected Dictionary<string, Type> m_dctExtensions = new Dictionary<string, Type>();
 		protected Dictionary<string, Dictionary<string, string>> m_dctParams = new Dictionary<string, Dictionary<string, string>>();
@@ -80,7 +81,7 @@ namespace TelriNia.Xrm.Common
 					}
 				}
 			}
-			catch (Exception) { }
+			catch (Exception e) { m_strConfigError = e.Message; }
 		}
 
 		protected static Dictionary<string, string> GetParams(XmlNode nodeParams)
@@ -142,6 +143,8 @@ namespace TelriNia.Xrm.Common
 
 			try
 			{
+				if (m_strConfigError != null)
+					throw new POExtensionException("Your configuration is not valid. " + m_strConfigError);
 				if (m_strEntityName == null || m_strEntityIdFieldName == null || m_strNameFieldName == null || m_strValueFieldName == null)
 					throw new POExtensionException("Your configuration is not valid.");
 

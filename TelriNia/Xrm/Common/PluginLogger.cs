@@ -172,7 +172,7 @@ namespace TelriNia.Xrm.Common
                 message = message + "~. TraceText: " + orgException.Detail.TraceText;
                 message = message
                     + "~. InnerFault: "
-                    + ((orgException.Detail.InnerFault == null) ? "" : orgException.Detail.InnerFault.Message + "~. TraceText: " + orgException.Detail.TraceText);
+                    + ((orgException.Detail.InnerFault == null) ? "" : orgException.Detail.InnerFault.Message + "~. TraceText: " + orgException.Detail.InnerFault.TraceText);
             }
             else if (ex.GetType().Equals(typeof(System.TimeoutException)))
             {

@@ -183,7 +183,7 @@ namespace TelriNia.Xrm.Common
                         stringBuilder.Append("\\u2029");
                         continue;
                 }
-                stringBuilder.Append(c);
+                stringBuilder.Append(c < ' ' ? "\\u" + ((int)c).ToString("x4") : c.ToString());
             }
             return stringBuilder.ToString();
         }
